@@ -124,7 +124,7 @@ namespace VigiFolder
             {
                 if (FolderBrowserDialog.ShowDialog() == DialogResult.OK)
                 {
-                    TextBox1.Text = FolderBrowserDialog.SelectedPath + @"\";
+                    TextBox1.Text = FolderBrowserDialog.SelectedPath + Path.DirectorySeparatorChar;
                 }
             }
         }

@@ -92,6 +92,27 @@ public class Form1Tests : IDisposable
         Assert.True(WaitFor(() => Log.Contains("a.txt")));
     }
 
+    [Fact]
+    public void BrowseThenWatch()
+    {
+        Answer("Button4", d =>
+        {
+            var tree = d.Controls.OfType<TreeView>().First();
+            tree.Nodes[0].Expand();
+            var node = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "My Computer");
+            while ((string)node.Tag != dir)
+            {
+                node.Expand();
+                node = node.Nodes.Cast<TreeNode>().First(n => (dir + "/").StartsWith(((string)n.Tag).TrimEnd('/') + "/"));
+            }
+            tree.SelectedNode = node;
+            Press(d, "OK");
+        });
+        Assert.Null(Answer("Button1", d => Press(d, "OK")));
+        File.WriteAllText(Path.Combine(dir, "a.txt"), "a");
+        Assert.True(WaitFor(() => Log.Contains("Nom : a.txt")));
+    }
+
     [Theory]
     [InlineData("")]
     [InlineData("/no/such/folder")]
