@@ -54,7 +54,7 @@ namespace VigiFolder
         {
             Invoke((MethodInvoker)delegate ()
             {
-                RichTextBox1.AppendText("Elément modifié à " + DateAndTime.TimeOfDay.ToString("hh:mm:ss : ") + "\r\n" + "Nom : " + e.Name + "\r\n" + "Chemin d'accès complet : " + e.FullPath + "\r\n\r\n");
+                RichTextBox1.AppendText("Elément modifié à " + DateAndTime.TimeOfDay.ToString("HH:mm:ss : ") + "\r\n" + "Nom : " + e.Name + "\r\n" + "Chemin d'accès complet : " + e.FullPath + "\r\n\r\n");
             }
             );
         }
@@ -63,7 +63,7 @@ namespace VigiFolder
         {
             Invoke((MethodInvoker)delegate ()
             {
-                RichTextBox1.AppendText("Elément créé à " + DateAndTime.TimeOfDay.ToString("hh:mm:ss : ") + "\r\n" + "Nom : " + e.Name + "\r\n" + "Chemin d'accès complet : " + e.FullPath + "\r\n\r\n");
+                RichTextBox1.AppendText("Elément créé à " + DateAndTime.TimeOfDay.ToString("HH:mm:ss : ") + "\r\n" + "Nom : " + e.Name + "\r\n" + "Chemin d'accès complet : " + e.FullPath + "\r\n\r\n");
             }
             );
         }
@@ -72,7 +72,7 @@ namespace VigiFolder
         {
             Invoke((MethodInvoker)delegate ()
             {
-                RichTextBox1.AppendText("Elément supprimé à " + DateAndTime.TimeOfDay.ToString("hh:mm:ss : ") + "\r\n" + "Nom : " + e.Name + "\r\n" + "Chemin d'accès complet : " + e.FullPath + "\r\n\r\n");
+                RichTextBox1.AppendText("Elément supprimé à " + DateAndTime.TimeOfDay.ToString("HH:mm:ss : ") + "\r\n" + "Nom : " + e.Name + "\r\n" + "Chemin d'accès complet : " + e.FullPath + "\r\n\r\n");
             }
             );
         }
@@ -81,7 +81,7 @@ namespace VigiFolder
         {
             Invoke((MethodInvoker)delegate ()
             {
-                RichTextBox1.AppendText("Elément renommé à " + DateAndTime.TimeOfDay.ToString("hh:mm:ss : ") + "\r\n" + "Ancien nom : " + e.OldName + "\r\n" + "Ancien chemin d'accès : " + e.OldFullPath + "\r\n" + "Nouveau nom : " + e.Name + "\r\n" + "Nouveau chemin d'accès : " + e.FullPath + "\r\n\r\n");
+                RichTextBox1.AppendText("Elément renommé à " + DateAndTime.TimeOfDay.ToString("HH:mm:ss : ") + "\r\n" + "Ancien nom : " + e.OldName + "\r\n" + "Ancien chemin d'accès : " + e.OldFullPath + "\r\n" + "Nouveau nom : " + e.Name + "\r\n" + "Nouveau chemin d'accès : " + e.FullPath + "\r\n\r\n");
             }
             );
         }
@@ -101,9 +101,9 @@ namespace VigiFolder
                     SaveFileDialog.CheckPathExists = true;
                     if (SaveFileDialog.ShowDialog() == DialogResult.OK)
                     {
-                        if (SaveFileDialog.FileName.Contains(".rtf"))
+                        if (SaveFileDialog.FileName.ToLower().Contains(".rtf"))
                         {
-                            RichTextBox1.SaveFile(SaveFileDialog.FileName);
+                            RichTextBox1.SaveFile(SaveFileDialog.FileName, RichTextBoxStreamType.RichText);
                         }
                         else
                         {
