@@ -29,11 +29,9 @@ namespace VigiFolder
             {
                 FileSystemWatcher1.Path = TextBox1.Text;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                ProjectData.SetProjectError(ex);
                 Interaction.MsgBox("Le chemin d'accès " + TextBox1.Text + " n'est pas valide.", MsgBoxStyle.Information, "Chemin d'accès invalide");
-                ProjectData.ClearProjectError();
                 return;
             }
             FileSystemWatcher1.EnableRaisingEvents = true;
